@@ -51,6 +51,23 @@ public class BtnStoreGlowEffect : MonoBehaviour
 	
 	void Update()
 	{
+		if(!effectActive)
+			return;
+		
+		timer += Time.deltaTime;
+		
+		// After gapTime, alpha rises in the first half of the animation and falls in the second,
+		// while the glow grows from half scale to ScaleLimit; then it all starts over.
+		if(timer > gapTime + wholeAnimationTime)
+		{
+			ResetVariables();
+		}
+		else if(timer > gapTime)
+		{
+			float step = alhpaLimit * Time.deltaTime / (wholeAnimationTime / 2);
+			SetAlpha(timer < gapTime + wholeAnimationTime / 2 ? step : -step);
+			glow.localScale = Vector3.one * Mathf.Lerp(0.5f, ScaleLimit, (timer - gapTime) / wholeAnimationTime);
+		}
 	}
 	
 	void SetAlpha(float alphaToAdd)

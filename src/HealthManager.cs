@@ -36,7 +36,7 @@ public class HealthManager : MonoBehaviour
 		// copy.
 		if(healthBar == null && healthBarPrefab != null)
 		{
-			keepRotation map = GetComponentInChildren<keepRotation>();
+			ConstantRotation map = GetComponentInChildren<ConstantRotation>();
 
 			if(map != null)
 			{

@@ -72,6 +72,10 @@ public class IAPManager : MonoBehaviour
         instance = this;
         DontDestroyOnLoad(gameObject);
 		
+		XmlDocument _xmlDoc = new XmlDocument();
+		_xmlDoc.LoadXml( (Resources.Load("products") as TextAsset).text );
+		SetXmlDoc( _xmlDoc );
+		
 		iap_Version = Constants.IAP_VERSION;
 		
 		if (iap_Version == Constants.IAP_VERSIONS.Google)

@@ -1,0 +1,100 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Small builders for the scenes: objects, labels, blank sprites and buttons, as the editor would
+/// lay them out. Art is a blank placeholder.
+/// </summary>
+public static class Make
+{
+	public static GameObject Object(string name, Transform parent, float z = 0f)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null)
+			go.transform.parent = parent;
+		go.transform.localPosition = new Vector3(0f, 0f, z);
+		return go;
+	}
+
+	public static GameObject Object(string name, GameObject parent, float z = 0f)
+	{
+		return Object(name, parent == null ? null : parent.transform, z);
+	}
+
+	public static T Add<T>(string name, GameObject parent) where T : Component
+	{
+		return Object(name, parent).AddComponent<T>();
+	}
+
+	public static SpriteText Label(string name, GameObject parent, string text = "")
+	{
+		SpriteText label = Add<SpriteText>(name, parent);
+		label.Text = text;
+		return label;
+	}
+
+	/// <summary>
+	/// A blank sprite: an object with a renderer and its material.
+	/// </summary>
+	public static Renderer Sprite(string name, GameObject parent, float z = 0f)
+	{
+		Renderer r = Object(name, parent, z).AddComponent<Renderer>();
+		r.sharedMaterial = new Material();
+		return r;
+	}
+
+	public static SimpleSprite Simple(string name, GameObject parent, float width = 64f, float height = 64f)
+	{
+		SimpleSprite sprite = Object(name, parent).AddComponent<SimpleSprite>();
+		sprite.gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
+		sprite.pixelDimensions = new Vector2(width, height);
+		return sprite;
+	}
+
+	public static UIButton Button(string name, GameObject parent, MonoBehaviour script, string method)
+	{
+		return Button<UIButton>(name, parent, script, method);
+	}
+
+	public static T Button<T>(string name, GameObject parent, MonoBehaviour script, string method) where T : UIButton
+	{
+		T button = Object(name, parent).AddComponent<T>();
+		button.gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
+		button.scriptWithMethodToInvoke = script;
+		button.methodToInvoke = method;
+		button.width = 100f;
+		button.height = 40f;
+		return button;
+	}
+
+	public static UIPanel Panel(string name, UIPanelManager manager)
+	{
+		return Add<UIPanel>(name, manager.gameObject);
+	}
+
+	public static AudioClip Clip(string name)
+	{
+		return new AudioClip(name, 1f);
+	}
+
+	public static AudioSource Source(GameObject go)
+	{
+		return go.AddComponent<AudioSource>();
+	}
+
+	public static Texture Texture(int width, int height)
+	{
+		Texture t = new Texture();
+		t.width = width;
+		t.height = height;
+		return t;
+	}
+
+	public static T[] Array<T>(int count, Func<int, T> make)
+	{
+		T[] items = new T[count];
+		for (int i = 0; i < count; i++)
+			items[i] = make(i);
+		return items;
+	}
+}

@@ -1,0 +1,161 @@
+// Stand-in for the Unity engine's Component, Behaviour and MonoBehaviour (Invoke, coroutines, messages).
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject owner;
+		internal bool awoken;
+		internal bool started;
+
+		public GameObject gameObject { get { return this.owner; } }
+		public Transform transform { get { return this.owner.transform; } }
+		public Renderer renderer { get { return this.owner.renderer; } }
+		public Rigidbody rigidbody { get { return this.owner.rigidbody; } }
+
+		public override string name
+		{
+			get { return this.owner.name; }
+			set { this.owner.name = value; }
+		}
+
+		public string tag
+		{
+			get { return this.owner.tag; }
+			set { this.owner.tag = value; }
+		}
+
+		public T GetComponent<T>()
+		{
+			return this.owner.GetComponent<T>();
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return this.owner.GetComponent(type);
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return this.owner.GetComponentInChildren<T>();
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			return this.owner.GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			return this.owner.GetComponentsInChildren<T>(includeInactive);
+		}
+
+		public void SendMessage(string methodName)
+		{
+			this.owner.SendMessage(methodName);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			this.owner.SendMessage(methodName, value);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			this.owner.SendMessage(methodName, options);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			this.owner.SendMessage(methodName, value, options);
+		}
+
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			this.owner.SendMessageUpwards(methodName, value, options);
+		}
+
+		public void SendMessageUpwards(string methodName, SendMessageOptions options)
+		{
+			this.owner.SendMessageUpwards(methodName, null, options);
+		}
+
+	}
+
+	public class Behaviour : Component
+	{
+		private bool isEnabled = true;
+
+		public bool enabled
+		{
+			get { return this.isEnabled; }
+			set
+			{
+				if (this.isEnabled == value)
+				{
+					return;
+				}
+				this.isEnabled = value;
+				if (this.awoken && !this.destroyed && this.owner.activeInHierarchy)
+				{
+					Engine.Call(this, value ? "OnEnable" : "OnDisable");
+				}
+			}
+		}
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		public void Invoke(string methodName, float time)
+		{
+			Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = methodName, due = Engine.now + time });
+		}
+
+		public void CancelInvoke()
+		{
+			Engine.invokes.RemoveAll(i => i.target == (object)this);
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName);
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			return Engine.StartCoroutine(this, routine);
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+	}
+
+	public class YieldInstruction
+	{
+	}
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
+
+		public WaitForSeconds(float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
+	// A running coroutine: a stack of nested enumerators, stepped by the frame loop.
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
+		internal double resumeAt;
+		internal Coroutine waitFor;
+		internal int lastFrame;
+		internal bool done;
+	}
+}
