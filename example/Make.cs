@@ -82,6 +82,22 @@ public static class Make
 		return go.AddComponent<AudioSource>();
 	}
 
+	/// <summary>
+	/// The scene's AudioManager with its two sources and clips.
+	/// </summary>
+	public static AudioManager Audio(string music, string environment)
+	{
+		AudioManager audio = Add<AudioManager>("AudioManager", null);
+		audio.selfSource = Source(audio.gameObject);
+		audio.musicSource = Source(Object("Music", audio.gameObject));
+		audio.musicSource.volume = 0.5f;
+		audio.ingameMusic = Clip(music);
+		audio.environmentSound = Clip(environment);
+		audio.victoryMusic = Clip("victory");
+		audio.defeatMusic = Clip("defeat");
+		return audio;
+	}
+
 	public static Texture Texture(int width, int height)
 	{
 		Texture t = new Texture();

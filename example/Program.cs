@@ -79,6 +79,10 @@ public static class Program
 				Host.ApplicationPause(words[1] == "pause");
 				Host.Frame();
 				break;
+			case "collide":
+				Host.CollisionStay(Find(words[1]), Find(words[2]));
+				Host.Frame();
+				break;
 			case "show":
 				foreach (string shown in Show(words.Length > 1 ? words[1] : null))
 					Console.WriteLine(shown);
@@ -142,11 +146,13 @@ public static class Program
 			UIProgressBar bar = o.GetComponent<UIProgressBar>();
 			UIPanelManager panels = o.GetComponent<UIPanelManager>();
 			if (text != null)
-				shown += " text=\"" + text.Text + "\"";
+				shown += " text=\"" + text.Text + "\"" + (text.font == null ? "" : " font=" + text.font.name);
 			if (button != null)
 				shown += " button=" + button.controlState + (string.IsNullOrEmpty(button.Text) ? "" : " \"" + button.Text + "\"");
 			if (o.renderer != null)
 				shown += " renderer=" + (o.renderer.enabled ? "on" : "off");
+			if (o.transform.localScale != Vector3.one)
+				shown += " scale=" + o.transform.localScale;
 			if (o.transform.localPosition.z != 0)
 				shown += " z=" + o.transform.localPosition.z.ToString(CultureInfo.InvariantCulture);
 			if (bar != null)

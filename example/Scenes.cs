@@ -9,8 +9,8 @@ public static class Scenes
 
 	public static void Register()
 	{
-		Host.RegisterScene(SPLASH, SplashScene.Build);
-		Host.RegisterScene(Constants.LEVEL_MENU, MenuScene.Build);
+		Host.RegisterScene(SPLASH, () => { SplashScene.Build(); Decor.Splash(); });
+		Host.RegisterScene(Constants.LEVEL_MENU, () => { MenuScene.Build(); Decor.Menu(); });
 		Host.RegisterScene(Constants.LEVEL_INITIAL_SCENE, MatchScene.Build);
 	}
 }

@@ -44,7 +44,7 @@ public class HealthManager : MonoBehaviour
 					
 				if(gameObject.tag == "Hero")
 				{
-					// Heroes get their keepRotation child scaled to 15 on every axis.
+					// Heroes get their ConstantRotation child scaled to 15 on every axis.
 					mapX.localScale = new Vector3(15, 15, 15);
 				}
 			

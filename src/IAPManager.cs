@@ -392,6 +392,7 @@ public class IAPManager : MonoBehaviour
     }
     void Error(string errorTitle, string error)
     {
+    	PopUpManager.instance.ShowMessage( errorTitle );
     }
 	
 	void PopupWating( float timeout = 0 )

@@ -954,6 +954,7 @@ public class Options : MonoBehaviour
 			// after that separator.
 			currentIDArq = "_|#|#|#|#|_" + Time.realtimeSinceStartup + rand.Next().ToString() + "_||||||_" + inputName;
 		}
+		Profile.instance.Save(SaveKey.MULTIPLAYER_CURRENT_ACCOUNT_ID, currentIDArq);
 		
 		DismissLogin();
 	}
@@ -1062,7 +1063,7 @@ public class Options : MonoBehaviour
 		// The game is paused when the app goes to the background, but only while the in-match
 		// pause button is visible. The inline comment says this button must stay visible during a
 		// match.
-		if ( applicationPaused && GameObject.Find("PauseButton").activeInHierarchy)   Pause (); // botao que deve ficar aparecendo em partida
+		if ( applicationPaused && GameObject.Find("PauseButton") != null)   Pause (); // botao que deve ficar aparecendo em partida
 	}
 
 	public void SignOutPlay()

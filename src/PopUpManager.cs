@@ -37,8 +37,10 @@ public class PopUpManager : MonoBehaviour
 			instance = null;
 	}
 
+	// The message takes the place of a waiting pop-up (a restore that finds nothing ends with it).
 	public void ShowMessage(string text)
 	{
+		this.waitingFrame.OnDismiss();
 		this.messageFrame.CreatePopUp(string.Empty, text, this.popUpWidth);
 		this.messageFrame.OnSelect();
 		this.onScreen = true;

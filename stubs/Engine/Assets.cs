@@ -152,7 +152,21 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
+		private static bool paused;
+
+		// Logs when it changes ("Audio: paused", "Audio: resumed"), as ads pause the game's audio while they play.
+		public static bool pause
+		{
+			get { return paused; }
+			set
+			{
+				if (paused != value)
+				{
+					Engine.Log("Audio: " + (value ? "paused" : "resumed"));
+				}
+				paused = value;
+			}
+		}
 	}
 
 	public class Rigidbody : Component
