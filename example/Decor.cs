@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The screen and UI helpers of the splash and the menu: labels that take their fonts by screen
 /// height and language, backgrounds resized to the screen, textures and buttons picked for the
-/// device, the store's pack buttons and a toggled news banner. Each scene's own root "Decor".
+/// device, the store panel's pack buttons and a toggled news banner. Each scene's own root "Decor".
 /// </summary>
 public static class Decor
 {
@@ -63,8 +63,8 @@ public static class Decor
 		platform.IphoneButtonSprites = new GameObject[] { Make.Sprite("IconAppStore", rate.gameObject).gameObject };
 		platform.AndroidButtonSprites = new GameObject[] { Make.Sprite("IconPlayStore", rate.gameObject).gameObject };
 
-		// The store's pack buttons send the product id to the IAPManager that came from the splash.
-		GameObject packs = Make.Object("Packs", root);
+		// The store panel's pack buttons send the product id to the IAPManager that came from the splash.
+		GameObject packs = Make.Object("Packs", GameObject.Find("Menu/StorePanel"));
 		Pack(packs, "BtnGoldPack", "lh_gold_pack01");
 		Pack(packs, "BtnCrystalPack", "lh_cristal_pack01");
 		Pack(packs, "BtnAttackerPack", "lh_pack_attacker");

@@ -121,7 +121,7 @@ public class UiTests : GameTest
 	public void AButtonSendsItsParameterToTheNamedTarget()
 	{
 		Menu(1280, 720);
-		Run("tap Decor/Packs/BtnCrystalPack");
+		Run("tap Menu/StorePanel/Packs/BtnCrystalPack");
 		Assert.True(Logged("IAP.purchase lh_cristal_pack01"));
 
 		Receiver receiver = new GameObject("Receiver").AddComponent<Receiver>();
