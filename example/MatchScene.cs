@@ -10,10 +10,10 @@ public static class MatchScene
 	// Minions a side in the pool: SpawnMinion's scan needs more than its ten.
 	public const int POOL = 12;
 	public static readonly string[] heroes = { "Knight", "Archer", "Mage" };
-	// The items the match can hold (the ids and names that match setup saves).
-	public static readonly string[] items = { "Potion", "Bomb", "Shield", "Armor", "Boots" };
-	static readonly bool[] passive = { false, false, false, true, true };
-	static readonly int[] prices = { 100, 150, 200, 300, 250 };
+	// The items the match can hold: the menu's item cards, with the ids that match setup saves.
+	public static readonly string[] items = { "Power Ring", "Iron Shield", "Health Potion", "Bomb" };
+	static readonly bool[] passive = { true, true, false, false };
+	static readonly int[] prices = { 300, 250, 100, 150 };
 
 	public static void Build()
 	{
@@ -143,11 +143,11 @@ public static class MatchScene
 
 	static GameObject Item(int i, GameObject parent)
 	{
-		Skill skill = Make.Add<Skill>(items[i], parent);
+		Skill skill = Make.Add<Skill>(items[i].Replace(" ", ""), parent);
 		skill.sName = items[i];
 		skill.ItemAutoID = i + 1;
 		skill.isPassive = passive[i];
-		skill.itemMaxLevel = passive[i] ? 3 : 1;
+		skill.itemMaxLevel = passive[i] ? 5 : 99;
 		skill.picture = new Rect(64f * i, 0f, 64f, 64f);
 		return skill.gameObject;
 	}
@@ -161,7 +161,7 @@ public static class MatchScene
 		store.audioClick = click;
 		for (int i = 0; i < items.Length; i++)
 		{
-			UIButton b = Make.Button(items[i], store.gameObject, null, "ButtonPress");
+			UIButton b = Make.Button(items[i].Replace(" ", ""), store.gameObject, null, "ButtonPress");
 			b.transform.localPosition = new Vector3(0f, -50f * i, 0f);
 			ItemTemplateInGame template = b.gameObject.AddComponent<ItemTemplateInGame>();
 			InGameItemStoreButton button = b.gameObject.AddComponent<InGameItemStoreButton>();

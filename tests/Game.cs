@@ -69,7 +69,7 @@ public abstract class GameTest : IDisposable
 
 	protected static void NoErrors()
 	{
-		Assert.Empty(Host.Log.Where(l => l.StartsWith("Exception") || l.StartsWith("Error")));
+		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
 	}
 
 	public void Dispose()

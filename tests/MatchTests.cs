@@ -215,33 +215,31 @@ public class MatchTests : GameTest
 	[Fact]
 	public void StoreButtonsShowTheItemStateAndBuyWithGold()
 	{
-		// Taken: Armor (passive, level 1 of 3), Boots (passive, top level), Potion (active). Owned: Bomb.
-		int[] taken = { 4, 5, 1 };
+		// Taken: Power Ring (passive, level 1 of 5), Iron Shield (passive, top level), Health Potion (active). New: Bomb.
+		int[] taken = { 1, 2, 3 };
 		for (int i = 0; i < taken.Length; i++)
 			Profile.instance.Save(SaveKey.PLAYER_TAKEN_ITEM_PREFIX + i, taken[i]);
-		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Armor", 1);
-		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Boots", 3);
-		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Potion", 2);
-		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Bomb", 1);
+		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Power Ring", 1);
+		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Iron Shield", 5);
+		Profile.instance.Save(SaveKey.ITEM_QUANTITY_PREFIX + "Health Potion", 2);
 		Match();
-		AssertButton("Armor", "Orange", Strings.MENU_UPGRADE);
-		AssertButton("Boots", "Orange", Strings.MENU_SELECT_ITEM_SHORT);
-		AssertButton("Potion", "Orange", Strings.MENU_BUY);
-		AssertButton("Bomb", "Blue", Strings.MENU_SELECT_ITEM_SHORT);
-		AssertButton("Shield", "Green", Strings.MENU_BUY);
+		AssertButton("PowerRing", "Orange", Strings.MENU_UPGRADE);
+		AssertButton("IronShield", "Orange", Strings.MENU_SELECT_ITEM_SHORT);
+		AssertButton("HealthPotion", "Orange", Strings.MENU_BUY);
+		AssertButton("Bomb", "Green", Strings.MENU_BUY);
 
 		int gold = Profile.instance.RestoreInt("_gold");
-		Run("tap InGameStore/Shield");
+		Run("tap InGameStore/Bomb");
 		Assert.True(Logged("Audio: play click"));
-		Assert.Equal(gold - 200, Profile.instance.RestoreInt("_gold"));
-		AssertButton("Shield", "Blue", Strings.MENU_SELECT_ITEM_SHORT);
-		Run("tap InGameStore/Armor");
+		Assert.Equal(gold - 150, Profile.instance.RestoreInt("_gold"));
+		AssertButton("Bomb", "Blue", Strings.MENU_SELECT_ITEM_SHORT);
+		Run("tap InGameStore/PowerRing");
 		Assert.Equal(Strings.HUD_LV + "2", Text("HUDPanel/ItemSlots/Slot0/Text"));
 
 		Profile.instance.AddGold(50, true);
-		Run("tap InGameStore/Potion");
+		Run("tap InGameStore/HealthPotion");
 		Assert.True(Logged("PopUp: " + Strings.NOT_ENOUGH_GOLD));
-		Assert.Equal(2, Profile.instance.RestoreInt(SaveKey.ITEM_QUANTITY_PREFIX + "Potion"));
+		Assert.Equal(2, Profile.instance.RestoreInt(SaveKey.ITEM_QUANTITY_PREFIX + "Health Potion"));
 		NoErrors();
 	}
 
@@ -325,8 +323,8 @@ public class MatchTests : GameTest
 		Run("wait 0.1");
 		Assert.Equal(grown, increasing.localScale);
 
-		Transform glow = Find("InGameStore/Potion/Glow").transform;
-		Renderer white = Get<Renderer>("InGameStore/Potion/White");
+		Transform glow = Find("InGameStore/PowerRing/Glow").transform;
+		Renderer white = Get<Renderer>("InGameStore/PowerRing/White");
 		Run("wait 3.8");
 		Assert.True(white.material.color.a > 0.6f);
 		Assert.InRange(glow.localScale.x, 0.6f, 1.2f);
