@@ -32,7 +32,7 @@ public static class SplashScene
 
 		FontManager fonts = Make.Add<FontManager>("FontManager", null);
 		fonts.englishFonts = Fonts("verdana");
-		fonts.portugueseFonts = Fonts("verdana");
+		fonts.portugueseFonts = Fonts("verdana_latin");
 		fonts.russianFonts = Fonts("arial_ru");
 		fonts.chineseFonts = Fonts("simhei");
 		fonts.japaneseFonts = Fonts("meiryo");
@@ -60,10 +60,19 @@ public static class SplashScene
 		frame.transform.localPosition = new Vector3(0f, 0f, frame.hiddenZ);
 		frame.title = Make.Label("Title", frame.gameObject);
 		frame.text = Make.Label("Text", frame.gameObject);
+		Fonts(frame.title, FontSelector.FONT_STYLE.POPUP_TITLE);
+		Fonts(frame.text, FontSelector.FONT_STYLE.POPUP);
 		frame.buttons = Make.Object("Buttons", frame.gameObject).transform;
 		if (okMethod != null)
 			Make.Button("BtnOk", frame.buttons.gameObject, manager, okMethod);
 		return frame;
+	}
+
+	static void Fonts(SpriteText label, FontSelector.FONT_STYLE style)
+	{
+		FontSelector selector = label.gameObject.AddComponent<FontSelector>();
+		selector.Label = new SpriteText[] { label };
+		selector.fontStyle = style;
 	}
 
 	/// <summary>

@@ -1499,7 +1499,8 @@ public class SetUpMatch : MonoBehaviour {
 		if (receivedCrystals > 0 || receivedGold > 0) {
 
 			PopUpManager.instance.ShowMessage(Strings.DEPRECIATE_WARNING + receivedCrystals.ToString());
-			
+			receivedCrystals = 0;
+			receivedGold = 0;
 		}
 
 		selectedItemSprite.gameObject.SetActive(true);

@@ -86,6 +86,7 @@ public class PurchaseTests : GameTest
 		TapCard("lh_unlock_heroes");
 		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_ALL_HEROES));
 		Run("send OptionsAnchor DisableBanner");
+		Assert.Equal(PopUpManager.instance.waitingFrame.hiddenZ, PopUpManager.instance.waitingFrame.transform.position.z);
 		Assert.False(Logged("PopUp: " + Strings.IAP_SUCCESS));
 
 		// The menu's music start marks a restore under way: a purchase then says so.

@@ -200,8 +200,11 @@ public class SetupTests : GameTest
 		Assert.True(Logged("PlayGameServices.incrementEvent event_level_play_2 1"));
 		Assert.Equal(MapInfoLoader.hint, LoadingManager.instance.hintText.Text);
 		NoErrors();
+		int[] taken = Enumerable.Range(0, 5).Select(i => Pref(SaveKey.PLAYER_TAKEN_ITEM_PREFIX + i)).Where(id => id != -1).ToArray();
 		Run("wait 1.5");
 		Assert.Equal(Constants.LEVEL_INITIAL_SCENE, Host.CurrentScene);
+		Assert.NotEmpty(taken);
+		Assert.Equal(taken, ItemManager.instance.lstItens.Select(item => item.GetComponent<Skill>().ItemAutoID));
 	}
 
 	[Fact]
@@ -357,5 +360,8 @@ public class SetupTests : GameTest
 		Setup.receivedCrystals = 5;
 		Run("tap " + S + "BtnBack", "tap " + Items + "Item01Slot");
 		Assert.True(Logged("PopUp: " + Strings.DEPRECIATE_WARNING + "5"));
+		Host.Log.Clear();
+		Run("tap " + S + "BtnBack", "tap " + Items + "Item01Slot");
+		Assert.False(Logged(Strings.DEPRECIATE_WARNING));
 	}
 }

@@ -62,9 +62,10 @@ public class SplashTests : GameTest
 		Assert.False(BackButtonManager.instance.enabled);
 		Run("wait 1.9");
 		Assert.Equal(Scenes.SPLASH, Host.CurrentScene);
-		Run("wait 0.3");
+		Run("wait 0.3", "key Escape");
 		Assert.Equal(Constants.LEVEL_MENU, Host.CurrentScene);
-		Run("wait 1.2");
-		Assert.True(BackButtonManager.instance.enabled);
+		Assert.False(PopUpManager.instance.onScreen);
+		Run("wait 1.2", "key Escape");
+		Assert.True(Logged("PopUp: " + Strings.MENU_QUITCONFIRM));
 	}
 }

@@ -80,6 +80,7 @@ public class UiTests : GameTest
 			(SaveKey.CONFIG_LANGUAGE_RUSSIAN, 800, "arial_ru", 0),
 			(SaveKey.CONFIG_LANGUAGE_CHINESE, 640, "simhei", 1),
 			(SaveKey.CONFIG_LANGUAGE_KOREAN, 479, "gulim", 2),
+			(SaveKey.CONFIG_LANGUAGE_SPANISH, 900, "verdana_latin", 0),
 		};
 		foreach ((string language, int height, string face, int index) in cases)
 		{
@@ -94,6 +95,8 @@ public class UiTests : GameTest
 			Assert.Equal(face + "_desc_" + index, tip.font.name);
 			Assert.False(tip.gameObject.activeSelf);
 			Assert.Equal(face + "_loading_" + index, Get<SpriteText>("SplashScreen/LoadingText").font.name);
+			Assert.Equal(face + "_popUpTitle_" + index, PopUpManager.instance.messageFrame.title.font.name);
+			Assert.Equal(face + "_popUp_" + index, PopUpManager.instance.messageFrame.text.font.name);
 			Assert.Equal(height < 640 ? 224.53125f : 300f, caption.maxWidth, 3);
 			Assert.Equal(height >= 640, caption.maxWdthInPixelsActivated);
 		}
