@@ -58,11 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Color GetColor(string propertyName)
-		{
-			return this.color;
-		}
-
 		public void SetTexture(string propertyName, Texture texture)
 		{
 			if (propertyName == "_MainTex")
@@ -118,7 +113,6 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
 		public bool isPlaying
 		{
 			get

@@ -49,7 +49,6 @@ namespace UnityEngine
 			Time.deltaTime = 0f;
 			Time.smoothDeltaTime = 0f;
 			Time.time = 0f;
-			Time.timeSinceLevelLoad = 0f;
 			Time.realtimeSinceStartup = 0f;
 			Time.frameCount = 0;
 			Screen.width = 1280;
@@ -71,7 +70,6 @@ namespace UnityEngine
 				throw new ArgumentException("No scene registered as " + name);
 			}
 			CurrentScene = name;
-			Time.timeSinceLevelLoad = 0f;
 			// As the engine loads a scene: every object and field is in place before the first Awake.
 			Engine.building = true;
 			try
@@ -210,7 +208,6 @@ namespace UnityEngine
 			Time.smoothDeltaTime = Time.deltaTime;
 			now += Time.deltaTime;
 			Time.time = (float)now;
-			Time.timeSinceLevelLoad += Time.deltaTime;
 			Input.down.Clear();
 			Input.down.UnionWith(Input.pending);
 			Input.pending.Clear();
@@ -309,11 +306,10 @@ namespace UnityEngine
 					coroutines.Remove(co);
 					continue;
 				}
-				if (co.lastFrame == Time.frameCount || co.resumeAt > now + 1e-6 || (co.waitFor != null && !co.waitFor.done))
+				if (co.lastFrame == Time.frameCount)
 				{
 					continue;
 				}
-				co.waitFor = null;
 				Step(co);
 			}
 		}
@@ -359,14 +355,6 @@ namespace UnityEngine
 				{
 					co.stack.Push((IEnumerator)y);
 					continue;
-				}
-				if (y is WaitForSeconds)
-				{
-					co.resumeAt = now + ((WaitForSeconds)y).seconds;
-				}
-				else if (y is Coroutine)
-				{
-					co.waitFor = (Coroutine)y;
 				}
 				return;
 			}

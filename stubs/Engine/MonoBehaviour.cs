@@ -113,16 +113,6 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.PendingInvoke { target = this, method = methodName, due = Engine.now + time });
 		}
 
-		public void CancelInvoke()
-		{
-			Engine.invokes.RemoveAll(i => i.target == (object)this);
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine);
@@ -138,23 +128,11 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-
-		public WaitForSeconds(float seconds)
-		{
-			this.seconds = seconds;
-		}
-	}
-
 	// A running coroutine: a stack of nested enumerators, stepped by the frame loop.
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
 		internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
-		internal double resumeAt;
-		internal Coroutine waitFor;
 		internal int lastFrame;
 		internal bool done;
 	}

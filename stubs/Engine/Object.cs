@@ -116,12 +116,4 @@ namespace UnityEngine
 		{
 		}
 	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public RequireComponent(Type type)
-		{
-		}
-	}
 }

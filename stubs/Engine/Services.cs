@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float time { get; internal set; }
-		public static float timeSinceLevelLoad { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
@@ -180,21 +179,11 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-			Save();
-		}
 
 		public static void DeleteAll()
 		{
@@ -227,7 +216,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool runInBackground { get; set; }
-		public static string loadedLevelName { get { return Host.CurrentScene; } }
 
 		// Takes effect at the end of the frame.
 		public static void LoadLevel(string name)
@@ -261,17 +249,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			return systemTypeInstance.IsInstanceOfType(o) ? o : null;
-		}
-
-		public static T Load<T>(string path) where T : Object
-		{
-			return Load(path) as T;
-		}
 	}
 
 	public enum iPhoneKeyboardType
@@ -295,7 +272,6 @@ namespace UnityEngine
 		public string text { get; set; }
 		public bool active { get; set; }
 		public bool done { get; internal set; }
-		public bool wasCanceled { get; internal set; }
 
 		public static iPhoneKeyboard Open(string text, iPhoneKeyboardType keyboardType = iPhoneKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
 		{

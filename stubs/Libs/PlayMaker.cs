@@ -76,21 +76,6 @@ namespace HutongGames.PlayMaker
 			return this.Get<FsmGameObject>(name);
 		}
 
-		public FsmFloat GetFsmFloat(string name)
-		{
-			return this.Get<FsmFloat>(name);
-		}
-
-		public FsmInt GetFsmInt(string name)
-		{
-			return this.Get<FsmInt>(name);
-		}
-
-		public FsmBool GetFsmBool(string name)
-		{
-			return this.Get<FsmBool>(name);
-		}
-
 		// A variable the graph would hold is made on first use.
 		private T Get<T>(string name) where T : NamedVariable, new()
 		{
@@ -130,23 +115,5 @@ namespace HutongGames.PlayMaker
 	public class FsmGameObject : NamedVariable
 	{
 		public GameObject Value;
-	}
-
-	[Serializable]
-	public class FsmFloat : NamedVariable
-	{
-		public float Value;
-	}
-
-	[Serializable]
-	public class FsmInt : NamedVariable
-	{
-		public int Value;
-	}
-
-	[Serializable]
-	public class FsmBool : NamedVariable
-	{
-		public bool Value;
 	}
 }

@@ -44,21 +44,6 @@ namespace Prime31
 		{
 			Debug.Log("PlayGameServices.incrementEvent " + eventId + " " + steps);
 		}
-
-		public static void unlockAchievement(string achievementId, bool showsCompletionNotification = true)
-		{
-			Debug.Log("PlayGameServices.unlockAchievement " + achievementId);
-		}
-
-		public static void incrementAchievement(string achievementId, int numSteps)
-		{
-			Debug.Log("PlayGameServices.incrementAchievement " + achievementId + " " + numSteps);
-		}
-
-		public static void submitScore(string leaderboardId, long score)
-		{
-			Debug.Log("PlayGameServices.submitScore " + leaderboardId + " " + score);
-		}
 	}
 
 	public class Etcetera : MonoBehaviour
