@@ -9,7 +9,6 @@ public static class MatchScene
 {
 	// Minions a side in the pool: SpawnMinion's scan needs more than its ten.
 	public const int POOL = 12;
-	public static readonly string[] heroes = { "Knight", "Archer", "Mage" };
 	// The items the match can hold: the menu's item cards, with the ids that match setup saves.
 	public static readonly string[] items = { "Power Ring", "Iron Shield", "Health Potion", "Bomb" };
 	static readonly bool[] passive = { true, true, false, false };
@@ -33,7 +32,7 @@ public static class MatchScene
 		Options pause = PauseMenu();
 		PauseCharacterStats characters = Make.Add<PauseCharacterStats>("PauseCharacter", null);
 		characters.pauseOptions = pause;
-		characters.heroStats = Make.Array(heroes.Length, i => Make.Label("Hero" + i, characters.gameObject));
+		characters.heroStats = Make.Array(3, i => Make.Label("Hero" + i, characters.gameObject));
 		Make.Button("BtnBack", characters.gameObject, characters, "HideCharacterStats");
 
 		GameObject hud = Root("HUDPanel");
@@ -55,7 +54,8 @@ public static class MatchScene
 
 		InputController input = Make.Add<InputController>("InputController", null);
 		GameObject heroRoot = Root("Heroes");
-		input.myHeroes = Make.Array(heroes.Length, i => Hero(heroes[i], heroRoot, new Vector3(2f * i - 2f, 0f, 0f), bar, cancel));
+		// The menu's heroes by AutoID, each off until InputController takes it into the team.
+		input.heroes = Make.Array(MenuScene.heroes.Length, i => Hero(i, heroRoot, bar, cancel));
 
 		Spawner(bar);
 
@@ -203,9 +203,11 @@ public static class MatchScene
 		return unit;
 	}
 
-	static AttributesController Hero(string name, GameObject parent, Vector3 position, GameObject bar, GameObject cancel)
+	static AttributesController Hero(int id, GameObject parent, GameObject bar, GameObject cancel)
 	{
-		AttributesController hero = Unit(name, parent, position, Constants.MINION_SIDE.BLUE, "Hero", bar, 500f);
+		string name = MenuScene.heroes[id].name.Replace(" ", "");
+		AttributesController hero = Unit(name, parent, new Vector3(2f * id - 2f, 0f, 0f), Constants.MINION_SIDE.BLUE, "Hero", bar, MenuScene.heroes[id].hp);
+		hero.gameObject.SetActive(false);
 		hero.skillController = hero.gameObject.AddComponent<SkillController>();
 		hero.skillController.cancelButton = cancel;
 		// The hero's icon on the minimap keeps its rotation.

@@ -189,23 +189,30 @@ public static partial class MenuScene
 		info.enableUnlockAllHeroes = true;
 		info.unlockAllHeroesTemplate = Unlock("UnlockAllCard", prefabs, "lh_unlock_heroes", "UnlockAllHeroes");
 		info.pillbugUnlockCard = Unlock("PillBugCard", prefabs, "lh_unlock_pillbug", "Unlockbillbug");
-		info.heroStatsArray = new HeroStats[]
-		{
-			Hero(prefabs, "Knight", 2, 620, 40, 100, 0, 0, 300, true),
-			Hero(prefabs, "Archer", 1, 480, 10, 80, 0, 0, 20, false),
-			Hero(prefabs, "Mage", 1, 450, 0, 80, 0, 0, 300, true),
-			Hero(prefabs, "Golem", 4, 900, 0, 150, 100, 0, 0, false),
-			Hero(prefabs, "Pill Bug", 1, 500, 0, 80, 0, 3000, 0, false),
-			Hero(prefabs, "Ranger", 3, 560, 0, 120, 0, 5000, 40, false)
-		};
+		info.heroStatsArray = Make.Array(heroes.Length, i => Hero(prefabs, i));
 	}
+
+	/// <summary>
+	/// The hero list in AutoID order, which the match takes its team from too: name, level, hit
+	/// points, xp and xp for the next level, crystal and gold price, skin price, skin for gold.
+	/// </summary>
+	public static readonly (string name, int level, int hp, int xp, int xpNext, int crystals, int gold, int skinPrice, bool skinForGold)[] heroes =
+	{
+		("Knight", 2, 620, 40, 100, 0, 0, 300, true),
+		("Archer", 1, 480, 10, 80, 0, 0, 20, false),
+		("Mage", 1, 450, 0, 80, 0, 0, 300, true),
+		("Golem", 4, 900, 0, 150, 100, 0, 0, false),
+		("Pill Bug", 1, 500, 0, 80, 0, 3000, 0, false),
+		("Ranger", 3, 560, 0, 120, 0, 5000, 40, false)
+	};
 
 	/// <summary>
 	/// A hero; skinPrice above 0 gives it two skins, the free one (saved index 0) and one bought
 	/// with gold or crystals (saved index 3, second in the list, as BringSkinScreen maps it).
 	/// </summary>
-	static HeroStats Hero(GameObject prefabs, string name, int level, int hp, int xp, int xpNext, int crystals, int gold, int skinPrice, bool skinForGold)
+	static HeroStats Hero(GameObject prefabs, int id)
 	{
+		var (name, level, hp, xp, xpNext, crystals, gold, skinPrice, skinForGold) = heroes[id];
 		HeroStats hero = new HeroStats { sName = name, displayName = name, levelCurrent = level, hpMax = hp, xpCurrent = xp, xpNextLevel = xpNext, crystals = crystals, gold = gold };
 		hero.playable = crystals == 0 && gold == 0;
 		hero.heroIconsMaterial = new Material();

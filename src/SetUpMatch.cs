@@ -1073,6 +1073,7 @@ public class SetUpMatch : MonoBehaviour {
 				if (this.selectedHeroes[i].sName == this.emptyPlayer.sName) {
 					this.selectedHeroes[i] = heroStats;
 					this.selectedHeroes[i].card.buttonState.SetSelected(true);
+					this.selectedHeroes[i].card.buttonState.ChangeState(GUIButtonState.State.Available);
 					this.found = true;
 					this.indexHero = i;
 					// Setting i to Length ends the loop after the first empty slot.
@@ -1086,6 +1087,7 @@ public class SetUpMatch : MonoBehaviour {
 				this.selectedHeroes[indexHero].card.buttonState.ChangeState(GUIButtonState.State.Selected);
 				this.selectedHeroes[indexHero] = heroStats;
 				this.selectedHeroes[indexHero].card.buttonState.SetSelected(true);
+				this.selectedHeroes[indexHero].card.buttonState.ChangeState(GUIButtonState.State.Available);
 			}
 			
 			this.UpdatePlayerSlots();

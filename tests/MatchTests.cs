@@ -56,7 +56,7 @@ public class MatchTests : GameTest
 		Assert.Equal("- " + Strings.LOADING_MISSION_TUTORIAL, Text("PauseMenu/Objective0"));
 		Assert.Equal("- " + Strings.PAUSE_TUTORIAL_HINT, Text("PauseMenu/Hint"));
 
-		Get<AttributesController>("Heroes/Knight").hpCurrent = 250f;
+		Get<AttributesController>("Heroes/Knight").hpCurrent = 310f;
 		Run("key Escape");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.NotNull(Find("HUDPanel/ItemSlots"));
@@ -74,8 +74,8 @@ public class MatchTests : GameTest
 	{
 		Match();
 		Run("wait 1.1", "tap HUDPanel/PauseButton", "tap PauseMenu/BtnCharacters");
-		Assert.Equal("Knight 500/500", Text("PauseCharacter/Hero0"));
-		Assert.Equal("Mage 500/500", Text("PauseCharacter/Hero2"));
+		Assert.Equal("Knight 620/620", Text("PauseCharacter/Hero0"));
+		Assert.Equal("Mage 450/450", Text("PauseCharacter/Hero2"));
 		Assert.Equal(0f, Z("PauseCharacter"));
 		Assert.Equal(-20000f, Z("PauseMenu"));
 		Run("key Escape");
@@ -192,10 +192,10 @@ public class MatchTests : GameTest
 		Assert.Equal(new Vector3(15f, 15f, 15f), Find("Heroes/Knight/MapIcon").transform.localScale);
 		Assert.False(Get<HealthManager>("Minions/RedMinion00").barRenderer[0].enabled);
 
-		Run("send Heroes/Knight SetDamage 125", "send Heroes/Knight UpdateLevel 4");
+		Run("send Heroes/Knight SetDamage 155", "send Heroes/Knight UpdateLevel 4");
 		Assert.Equal(0.75f, knight.healthBar.Value);
 		Assert.Equal("4", knight.levelLabel.Text);
-		Run("send Heroes/Knight SetHp 100");
+		Run("send Heroes/Knight SetHp 124");
 		Assert.Equal(0.2f, knight.healthBar.Value);
 		Run("send Heroes/Knight HideHealthBar");
 		Assert.All(knight.barRenderer, r => Assert.False(r.enabled));

@@ -89,6 +89,7 @@ public class SetupTests : GameTest
 	[Fact]
 	public void HeroesFillTheSlotsAndReplaceTheFocusedOne()
 	{
+		Profile.instance.Save("Ranger_trial", 3, true);
 		ToMenu(tutorial: SaveKey.TUTORIAL_MENU_SKILLS);
 		Run("tap Menu/MainMenu/BtnCampaign", "tap MapScroller 0", "tap HeroScrollList 5");
 		Assert.Equal(Strings.TUTO_INTERFACE_HEROES2, Get<InterfaceTutorial>("InterfaceTutorial").tutorialPopUp.text.Text);
@@ -102,11 +103,16 @@ public class SetupTests : GameTest
 		Assert.Equal("Mage's skill number 2.", Text(Slots + "SkillPopUp1/Text"));
 		Assert.Equal(-190f, Find(Slots + "SkillPopUp1").transform.position.z);
 
-		// All full: the focused slot's hero is replaced and freed.
+		// All full: a chosen hero stays where it is; another replaces the focused slot's hero, which is free again.
 		Run("tap " + Slots + "HeroSlots/_PlayerSlot1", "tap HeroScrollList 4");
 		Assert.Equal(new[] { "Lv. 1", "Lv. 2", "Lv. 1" }, Enumerable.Range(1, 3).Select(i => Text(Slots + "HeroSlots/_PlayerSlot" + i + "/BackgroundLevel/HeroLevel")));
+		Assert.True(Hero(3).buttonState.selectedMark.activeSelf);
+		Run("tap HeroScrollList 7");
+		Assert.Equal("Lv. 3", Text(Slots + "HeroSlots/_PlayerSlot1/BackgroundLevel/HeroLevel"));
 		Assert.False(Hero(3).buttonState.selectedMark.activeSelf);
-		Assert.True(Hero(4).buttonState.selectedMark.activeSelf);
+		Assert.True(Hero(7).buttonState.selectedMark.activeSelf);
+		Run("tap HeroScrollList 3");
+		Assert.Equal("Lv. 1", Text(Slots + "HeroSlots/_PlayerSlot1/BackgroundLevel/HeroLevel"));
 		NoErrors();
 	}
 
@@ -205,6 +211,21 @@ public class SetupTests : GameTest
 		Assert.Equal(Constants.LEVEL_INITIAL_SCENE, Host.CurrentScene);
 		Assert.NotEmpty(taken);
 		Assert.Equal(taken, ItemManager.instance.lstItens.Select(item => item.GetComponent<Skill>().ItemAutoID));
+	}
+
+	[Fact]
+	public void TheMatchPlaysTheChosenTeam()
+	{
+		Profile.instance.Save("Ranger_trial", 3, true);
+		ToMenu();
+		Run("tap Menu/MainMenu/BtnCampaign", "tap MapScroller 1", "tap HeroScrollList 4", "tap HeroScrollList 2", "tap HeroScrollList 7");
+		for (int i = 0; i < 5; i++)
+			Run("tap " + S + "BtnNext");
+		Run("wait 1.5", "tap HUDPanel/PauseButton", "tap PauseMenu/BtnCharacters");
+		Assert.Equal(new[] { "Mage 450/450", "Knight 620/620", "Ranger 560/560" }, Enumerable.Range(0, 3).Select(i => Text("PauseCharacter/Hero" + i)));
+		Assert.All(InputController.instance.myHeroes, hero => Assert.Equal(1f, hero.healthManager.healthBar.Value));
+		Assert.Null(GameObject.Find("Heroes/Archer"));
+		NoErrors();
 	}
 
 	[Fact]
