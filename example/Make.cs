@@ -48,6 +48,8 @@ public static class Make
 		SimpleSprite sprite = Object(name, parent).AddComponent<SimpleSprite>();
 		sprite.gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
 		sprite.pixelDimensions = new Vector2(width, height);
+		sprite.width = width;
+		sprite.height = height;
 		return sprite;
 	}
 

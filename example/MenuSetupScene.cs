@@ -36,8 +36,8 @@ public static partial class MenuScene
 			MapSelectionTemplate map = Card<MapSelectionTemplate>("Map" + (i + 1), mapList.gameObject);
 			map.attributes = Map(i, i + 1, mapNames[i], i == 2 ? MapInfoLoader.PrimaryObjective.SURVIVAL : MapInfoLoader.PrimaryObjective.SOURCE);
 			map.selectButton = State(map.gameObject);
-			map.image = Make.Simple("Image", map.gameObject);
-			map.secondaryObjectives = Make.Simple("SecondaryObjectives", map.gameObject);
+			map.image = Make.Simple("Image", map.gameObject, 300f, 160f);
+			map.secondaryObjectives = Make.Simple("SecondaryObjectives", map.gameObject, 200f, 40f);
 			map.nameText = Make.Label("Name", map.gameObject);
 			map.objectivesText = Make.Label("Objectives", map.gameObject);
 			mapList.AddItem(map.GetComponent<UIListItemContainer>());

@@ -10,6 +10,9 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
+	// What only a paid answer from the store sends (IAPManager.Purchased, IAPReferences): send refuses it.
+	static readonly string[] paidOnly = { "FullVersionBought", "BannerDisabled", "AllHeroesUnlocked", "PillbugUnlocked", "PurchasedItemPack", "UpdateSubscriptionTime", "Purchased" };
+
 	public static int Main(string[] args)
 	{
 		Scenes.Register();
@@ -58,6 +61,8 @@ public static class Program
 				Host.Frame();
 				break;
 			case "send":
+				if (paidOnly.Contains(words[2]))
+					throw new ArgumentException("refused: only a paid purchase sends " + words[2]);
 				if (words.Length > 3)
 					Find(words[1]).SendMessage(words[2], Argument(string.Join(" ", words.Skip(3))));
 				else
@@ -82,6 +87,15 @@ public static class Program
 			case "collide":
 				Host.CollisionStay(Find(words[1]), Find(words[2]));
 				Host.Frame();
+				break;
+			case "device":
+				// The device's settings: its automatic date and time, and whether mail is set up.
+				if (words[1] == "autotime")
+					DateTimeBinding.instance.showMessage = words[2] == "off";
+				else if (words[1] == "mail")
+					Prime31.Etcetera.CanSendMail = words[2] == "on";
+				else
+					throw new ArgumentException("unknown device setting " + words[1]);
 				break;
 			case "show":
 				foreach (string shown in Show(words.Length > 1 ? words[1] : null))

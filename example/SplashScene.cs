@@ -48,6 +48,7 @@ public static class SplashScene
 		loading.loadingScreen = Make.Sprite("LoadingScreen", loading.gameObject).gameObject;
 		loading.loadingText = Make.Label("LoadingText", loading.loadingScreen);
 		loading.hintText = Make.Label("HintText", loading.loadingScreen);
+		loading.loadingScreen.SetActive(false);
 
 		SceneTransitionEffect transition = Make.Add<SceneTransitionEffect>("SceneTransitionEffect", null);
 		transition.blackScreen = Make.Sprite("BlackScreen", transition.gameObject);

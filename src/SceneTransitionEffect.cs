@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Fades a black screen in, sends the method to the target, and fades it out again. Input is
-/// blocked while it fades; it survives loads.
+/// blocked while it fades, on real time so that a pause can't stop it; it survives loads.
 /// </summary>
 public class SceneTransitionEffect : MonoBehaviour
 {
@@ -36,7 +36,7 @@ public class SceneTransitionEffect : MonoBehaviour
 
 	private IEnumerator Fade(GameObject target, string method)
 	{
-		for (float t = 0f; t < this.fadeTime; t += Time.deltaTime)
+		for (float t = 0f; t < this.fadeTime; t += Time.unscaledDeltaTime)
 		{
 			this.SetAlpha(t / this.fadeTime);
 			yield return null;
@@ -44,7 +44,7 @@ public class SceneTransitionEffect : MonoBehaviour
 		this.SetAlpha(1f);
 		target.SendMessage(method);
 
-		for (float t = 0f; t < this.fadeTime; t += Time.deltaTime)
+		for (float t = 0f; t < this.fadeTime; t += Time.unscaledDeltaTime)
 		{
 			this.SetAlpha(1f - t / this.fadeTime);
 			yield return null;

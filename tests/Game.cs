@@ -31,6 +31,7 @@ public abstract class GameTest : IDisposable
 		Heyzap.HZVideoAd.TestAdAvailable = false;
 		Heyzap.HZInterstitialAd.TestAdAvailable = false;
 		DateTimeBinding.instance.showMessage = false;
+		Prime31.Etcetera.CanSendMail = true;
 		Prime31.PlayGameServices.signOut();
 		Constants.LANGUAGE = Constants.LANGUAGES.ENGLISH;
 		StringsEN.LoadLanguage();

@@ -38,6 +38,16 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
+	public void TheFadeIntoTheMatchEndsWhileTheAppIsAway()
+	{
+		Launch();
+		Run("tap SplashScreen/MultiLanguageGroup/BtnEnglish", "wait 0.3", "app pause", "wait 1");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.False(SceneTransitionEffect.instance.blockInput.activeSelf);
+		Assert.True(BackButtonManager.instance.enabled);
+	}
+
+	[Fact]
 	public void PauseHidesTheMatchAndTheBackKeyResumesIt()
 	{
 		Match();

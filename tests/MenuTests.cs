@@ -224,8 +224,7 @@ public class MenuTests : GameTest
 		Assert.True(Logged("OpenURL: http://www.facebook.com/ExampleGame"));
 		Assert.True(Logged("Etcetera.EmailComposer: opened"));
 		Assert.False(Logged("PopUp: " + Strings.MAIL_NOT_REGISTERED));
-		Get<Etcetera>("Etcetera").CanSendMail = false;
-		Run("tap Menu/Options/BtnEmail");
+		Run("device mail off", "tap Menu/Options/BtnEmail");
 		Assert.True(Logged("PopUp: " + Strings.MAIL_NOT_REGISTERED));
 	}
 
@@ -296,7 +295,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void DateWarningShowsOnceWhenTheSettingIsOff()
 	{
-		DateTimeBinding.instance.showMessage = true;
+		Run("device autotime off");
 		Menu();
 		Assert.Equal(1, Count("Dialog: " + Strings.ANDROID_DATE_TIME_WARN_TITLE + " | " + Strings.ANDROID_DATE_TIME_WARN_MESSAGE));
 		Run("send OptionsAnchor CheckAutoDateTime");

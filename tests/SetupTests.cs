@@ -71,6 +71,7 @@ public class SetupTests : GameTest
 		Assert.Equal("MapsPanel", Panel);
 		Assert.Equal(Strings.TUTO_INTERFACE_MAP1, tutorial.tutorialPopUp.text.Text);
 		Assert.Same(Get<MapSelectionTemplate>("MapScroller/Map1").image.transform, tutorial.interfaceHighLights.parent);
+		Assert.Equal(new Vector3(3f, 4f, 0f), tutorial.interfaceHighLights.localScale);
 		Run("tap InterfaceTutorial/TutorialPopUp/Buttons/BtnNext", "wait 0.1");
 		Assert.Equal(Strings.TUTO_INTERFACE_MAP2, tutorial.tutorialPopUp.text.Text);
 		Assert.Equal("SecondaryObjectives", tutorial.interfaceHighLights.parent.name);
@@ -320,7 +321,9 @@ public class SetupTests : GameTest
 		Assert.Equal(1, Pref("Golem" + SaveKey.HERO_UNLOCKED));
 		Assert.Equal(1, Pref("Ranger" + SaveKey.HERO_UNLOCKED));
 		Assert.Equal(400, Pref("_crystals"));
-		Run("wait 0.1", "send Menu AllHeroesUnlocked", "send Menu PillbugUnlocked");
+		IAP.androidPurchasedItems.Add(new GooglePurchase { productId = "lh_unlock_heroes" });
+		IAP.androidPurchasedItems.Add(new GooglePurchase { productId = "lh_unlock_pillbug" });
+		Run("wait 0.1", "send OptionsAnchor RestorePurchases");
 		Assert.Equal(400, Pref("_crystals"));
 		Assert.Equal(7, List("HeroScrollList").Count);
 		Assert.Equal(GUIButtonState.State.Selected, Hero(3).buttonState.state);

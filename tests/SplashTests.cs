@@ -10,6 +10,7 @@ public class SplashTests : GameTest
 		Launch();
 		Assert.True(Find("SplashScreen/MultiLanguageGroup").activeSelf);
 		Assert.False(SceneTransitionEffect.instance.blockInput.activeSelf);
+		Assert.False(LoadingManager.instance.loadingScreen.activeSelf);
 		Assert.Equal("$1.99", Constants.iapList["lh_unlock_heroes"].price);
 		Assert.True(Logged("HeyzapAds.start"));
 		Assert.True(Logged("PlayGameServices.attemptSilentAuthentication"));

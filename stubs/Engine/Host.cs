@@ -205,6 +205,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.realtimeSinceStartup += Host.FrameTime;
 			Time.deltaTime = Host.FrameTime * Time.timeScale;
+			Time.unscaledDeltaTime = Host.FrameTime;
 			Time.smoothDeltaTime = Time.deltaTime;
 			now += Time.deltaTime;
 			Time.time = (float)now;

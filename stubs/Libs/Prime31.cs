@@ -49,13 +49,13 @@ namespace Prime31
 	public class Etcetera : MonoBehaviour
 	{
 		// Host: whether the device has a mail account.
-		public bool CanSendMail = true;
+		public static bool CanSendMail = true;
 
 		// Opens the mail composer; false when mail can't be sent.
 		public bool EmailComposer()
 		{
-			Debug.Log("Etcetera.EmailComposer: " + (this.CanSendMail ? "opened" : "no mail account"));
-			return this.CanSendMail;
+			Debug.Log("Etcetera.EmailComposer: " + (CanSendMail ? "opened" : "no mail account"));
+			return CanSendMail;
 		}
 
 		public void RegisterForNotifications()
