@@ -10,20 +10,7 @@ public class GameCenter : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
-	}
-
-	void OnDestroy()
-	{
-		if (instance == this)
-			instance = null;
+		instance = this;
 	}
 
 	public void GetLeaderBoards()

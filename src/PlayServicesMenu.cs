@@ -11,20 +11,7 @@ public class PlayServicesMenu : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
-	}
-
-	void OnDestroy()
-	{
-		if (instance == this)
-			instance = null;
+		instance = this;
 	}
 
 	public void HideButtons()

@@ -76,10 +76,6 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public TextAsset()
-		{
-		}
-
 		public TextAsset(string name, string text)
 		{
 			this.name = name;
@@ -91,10 +87,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public AudioClip()
-		{
-		}
-
 		public AudioClip(string name, float length)
 		{
 			this.name = name;

@@ -11,10 +11,6 @@ namespace UnityEngine
 		private bool active = true;
 		private Transform myTransform;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -27,7 +23,6 @@ namespace UnityEngine
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
 		public Transform transform { get { return this.myTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public Renderer renderer { get { return this.GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return this.GetComponent<Rigidbody>(); } }
 		public bool activeSelf { get { return this.active; } }
@@ -107,11 +102,6 @@ namespace UnityEngine
 			return this.myTransform.GetComponentInChildren<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>()
-		{
-			return this.myTransform.GetComponentsInChildren<T>(false);
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			return this.myTransform.GetComponentsInChildren<T>(includeInactive);
@@ -148,11 +138,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			this.SendMessageUpwards(methodName, null, options);
 		}
 
 		// A name, or a "a/b/c" path matched from the end; a leading "/" anchors at a root. Active objects only.

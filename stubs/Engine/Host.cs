@@ -37,7 +37,6 @@ namespace UnityEngine
 			Engine.invokes.Clear();
 			Engine.coroutines.Clear();
 			Engine.pendingDestroy.Clear();
-			Engine.timedDestroy.Clear();
 			Engine.pendingLevel = null;
 			Engine.quit = false;
 			Engine.now = 0;
@@ -48,7 +47,6 @@ namespace UnityEngine
 			Time.fixedDeltaTime = FrameTime;
 			Time.deltaTime = 0f;
 			Time.smoothDeltaTime = 0f;
-			Time.time = 0f;
 			Time.realtimeSinceStartup = 0f;
 			Time.frameCount = 0;
 			Screen.width = 1280;
@@ -172,7 +170,6 @@ namespace UnityEngine
 		internal static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
-		internal static readonly List<KeyValuePair<Object, double>> timedDestroy = new List<KeyValuePair<Object, double>>();
 		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static string pendingLevel;
@@ -208,7 +205,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = Host.FrameTime;
 			Time.smoothDeltaTime = Time.deltaTime;
 			now += Time.deltaTime;
-			Time.time = (float)now;
 			Input.down.Clear();
 			Input.down.UnionWith(Input.pending);
 			Input.pending.Clear();
@@ -322,42 +318,26 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = owner };
-			co.stack.Push(routine);
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
 		}
 
-		// Runs the coroutine to its next yield; a yielded IEnumerator runs nested at once.
+		// Runs the coroutine to its next yield.
 		private static void Step(Coroutine co)
 		{
 			co.lastFrame = Time.frameCount;
-			while (co.stack.Count > 0)
+			try
 			{
-				IEnumerator e = co.stack.Peek();
-				bool more;
-				try
+				if (co.routine.MoveNext())
 				{
-					more = e.MoveNext();
+					return;
 				}
-				catch (Exception ex)
-				{
-					LogException(ex);
-					break;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					continue;
-				}
-				object y = e.Current;
-				if (y is IEnumerator)
-				{
-					co.stack.Push((IEnumerator)y);
-					continue;
-				}
-				return;
+			}
+			catch (Exception ex)
+			{
+				LogException(ex);
 			}
 			co.done = true;
 			coroutines.Remove(co);
@@ -392,11 +372,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				object result = m.Invoke(mb, args);
-				if (result is IEnumerator)
-				{
-					StartCoroutine(mb, (IEnumerator)result);
-				}
+				m.Invoke(mb, args);
 			}
 			catch (Exception e)
 			{
@@ -516,13 +492,9 @@ namespace UnityEngine
 
 		// ---- destroy and level loading ----
 
-		internal static void ScheduleDestroy(Object obj, float t)
+		internal static void ScheduleDestroy(Object obj)
 		{
-			if (t > 0f)
-			{
-				timedDestroy.Add(new KeyValuePair<Object, double>(obj, now + t));
-			}
-			else if (!pendingDestroy.Contains(obj))
+			if (!pendingDestroy.Contains(obj))
 			{
 				pendingDestroy.Add(obj);
 			}
@@ -530,14 +502,6 @@ namespace UnityEngine
 
 		private static void RunDestroys()
 		{
-			foreach (KeyValuePair<Object, double> kv in timedDestroy.ToArray())
-			{
-				if (kv.Value <= now + 1e-6)
-				{
-					timedDestroy.Remove(kv);
-					pendingDestroy.Add(kv.Key);
-				}
-			}
 			while (pendingDestroy.Count > 0)
 			{
 				Object[] batch = pendingDestroy.ToArray();
@@ -631,19 +595,8 @@ namespace UnityEngine
 
 		// ---- instantiate ----
 
-		internal static Object Clone(Object original)
+		internal static GameObject Clone(GameObject srcGo)
 		{
-			GameObject srcGo = original as GameObject;
-			if (original is Component)
-			{
-				srcGo = ((Component)original).gameObject;
-			}
-			if (srcGo == null)
-			{
-				Object copy = original.ShallowCopy();
-				copy.destroyed = false;
-				return copy;
-			}
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			List<Component> made = new List<Component>();
 			GameObject root = CopyObject(srcGo, null, map, made);
@@ -664,7 +617,7 @@ namespace UnityEngine
 				}
 			}
 			ApplyActivation(root, new List<GameObject>());
-			return original is Component ? (Object)map[original] : root;
+			return root;
 		}
 
 		private static GameObject CopyObject(GameObject src, Transform parent, Dictionary<object, object> map, List<Component> made)

@@ -21,20 +21,9 @@ namespace UnityEngine
 			set { this.owner.name = value; }
 		}
 
-		public string tag
-		{
-			get { return this.owner.tag; }
-			set { this.owner.tag = value; }
-		}
-
 		public T GetComponent<T>()
 		{
 			return this.owner.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return this.owner.GetComponent(type);
 		}
 
 		public T GetComponentInChildren<T>()
@@ -47,16 +36,6 @@ namespace UnityEngine
 			return this.owner.GetComponentsInChildren<T>(false);
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return this.owner.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			this.owner.SendMessage(methodName);
-		}
-
 		public void SendMessage(string methodName, object value)
 		{
 			this.owner.SendMessage(methodName, value);
@@ -67,19 +46,9 @@ namespace UnityEngine
 			this.owner.SendMessage(methodName, options);
 		}
 
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			this.owner.SendMessage(methodName, value, options);
-		}
-
 		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			this.owner.SendMessageUpwards(methodName, value, options);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			this.owner.SendMessageUpwards(methodName, null, options);
 		}
 
 	}
@@ -124,15 +93,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	// A running coroutine: a stack of nested enumerators, stepped by the frame loop.
-	public sealed class Coroutine : YieldInstruction
+	// A running coroutine, stepped by the frame loop.
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal int lastFrame;
 		internal bool done;
 	}

@@ -16,16 +16,11 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			Destroy(obj, 0f);
-		}
-
-		public static void Destroy(Object obj, float t)
-		{
 			if (!Alive(obj))
 			{
 				return;
 			}
-			Engine.ScheduleDestroy(obj, t);
+			Engine.ScheduleDestroy(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
@@ -43,7 +38,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Engine.Clone(original);
+			return Engine.Clone((GameObject)original);
 		}
 
 		internal Object ShallowCopy()
@@ -72,11 +67,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public static implicit operator bool(Object o)
-		{
-			return Alive(o);
-		}
-
 		public override bool Equals(object o)
 		{
 			return o is Object ? this == (Object)o : (o == null && !Alive(this));
@@ -101,11 +91,6 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
 	{
 	}
 

@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float smoothDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float time { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
@@ -37,9 +36,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27,
-		Alpha0 = 48,
 		Alpha1 = 49,
 		Alpha2 = 50,
 		Alpha3 = 51,
@@ -47,8 +44,6 @@ namespace UnityEngine
 		Alpha5 = 53,
 		Alpha6 = 54,
 		Alpha7 = 55,
-		Alpha8 = 56,
-		Alpha9 = 57,
 		UpArrow = 273
 	}
 
@@ -122,10 +117,6 @@ namespace UnityEngine
 				{
 					values[key] = int.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
 				}
-				else if (parts[0] == "float")
-				{
-					values[key] = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
-				}
 				else
 				{
 					values[key] = value;
@@ -143,9 +134,8 @@ namespace UnityEngine
 			StringBuilder sb = new StringBuilder();
 			foreach (KeyValuePair<string, object> kv in Values)
 			{
-				string type = kv.Value is int ? "int" : (kv.Value is float ? "float" : "string");
-				string value = kv.Value is float ? ((float)kv.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString();
-				sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(value)).Append('\n');
+				string type = kv.Value is int ? "int" : "string";
+				sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value.ToString())).Append('\n');
 			}
 			File.WriteAllText(file, sb.ToString());
 		}
@@ -183,8 +173,7 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static string GetString(string key) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 
 		public static void DeleteAll()
 		{
@@ -193,24 +182,17 @@ namespace UnityEngine
 		}
 	}
 
-	// A fixed number for each name; unknown names get the next free number, stably.
+	// A fixed number for each of the project's layers.
 	public static class LayerMask
 	{
 		private static readonly Dictionary<string, int> layers = new Dictionary<string, int>
 		{
-			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 },
 			{ "RedSide", 8 }, { "BlueSide", 9 }, { "RedStructures", 10 }, { "BlueStructures", 11 }
 		};
 
 		public static int NameToLayer(string layerName)
 		{
-			int layer;
-			if (!layers.TryGetValue(layerName, out layer))
-			{
-				layer = 12 + layers.Count - 9;
-				layers[layerName] = layer;
-			}
-			return layer;
+			return layers[layerName];
 		}
 	}
 
@@ -254,14 +236,7 @@ namespace UnityEngine
 
 	public enum iPhoneKeyboardType
 	{
-		Default = 0,
-		ASCIICapable = 1,
-		NumbersAndPunctuation = 2,
-		URL = 3,
-		NumberPad = 4,
-		PhonePad = 5,
-		NamePhonePad = 6,
-		EmailAddress = 7
+		Default = 0
 	}
 
 	// The device keyboard; Host.Type types into the one last opened.

@@ -4,8 +4,9 @@ using UnityEngine;
 
 public class EZScreenPlacement : MonoBehaviour
 {
-	public enum HORIZONTAL_ALIGN { NONE, SCREEN_LEFT, SCREEN_RIGHT, SCREEN_CENTER }
-	public enum VERTICAL_ALIGN { NONE, SCREEN_TOP, SCREEN_BOTTOM, SCREEN_CENTER }
+	// The alignments the project uses.
+	public enum HORIZONTAL_ALIGN { SCREEN_LEFT }
+	public enum VERTICAL_ALIGN { SCREEN_TOP }
 
 	[Serializable]
 	public class RelativeTo
@@ -28,20 +29,8 @@ public class EZScreenPlacement : MonoBehaviour
 	public void PositionOnScreen()
 	{
 		Vector3 pos = this.transform.position;
-		float w = Screen.width;
-		float h = Screen.height;
-		switch (this.relativeTo.horizontal)
-		{
-			case HORIZONTAL_ALIGN.SCREEN_LEFT: pos.x = -w / 2 + this.screenPos.x; break;
-			case HORIZONTAL_ALIGN.SCREEN_RIGHT: pos.x = w / 2 + this.screenPos.x; break;
-			case HORIZONTAL_ALIGN.SCREEN_CENTER: pos.x = this.screenPos.x; break;
-		}
-		switch (this.relativeTo.vertical)
-		{
-			case VERTICAL_ALIGN.SCREEN_TOP: pos.y = h / 2 - this.screenPos.y; break;
-			case VERTICAL_ALIGN.SCREEN_BOTTOM: pos.y = -h / 2 - this.screenPos.y; break;
-			case VERTICAL_ALIGN.SCREEN_CENTER: pos.y = -this.screenPos.y; break;
-		}
+		pos.x = -Screen.width / 2f + this.screenPos.x;
+		pos.y = Screen.height / 2f - this.screenPos.y;
 		if (!this.ignoreZ)
 		{
 			pos.z = this.screenPos.z;

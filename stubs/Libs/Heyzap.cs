@@ -13,42 +13,39 @@ namespace Heyzap
 		{
 			Debug.Log("HeyzapAds.start");
 		}
+	}
 
-		// Reports the states an ad goes through, or "failed" without one.
-		internal static void Show(string kind, bool available, string[] states, AdDisplayListener listener, string tag)
+	// One kind of ad, named by T. A shown ad reports the states it goes through (a video's include
+	// its audio), or "failed" without one.
+	public class HZAd<T>
+	{
+		// Tests: when true an ad of this kind is shown.
+		public static bool TestAdAvailable;
+		private static AdDisplayListener listener;
+
+		public static void fetch(string tag = "default")
 		{
-			Debug.Log(kind + ".show(" + tag + "): " + (available ? "shown" : "no fill"));
+			Debug.Log(typeof(T).Name + ".fetch(" + tag + ")");
+		}
+
+		public static void show(string tag = "default")
+		{
+			Debug.Log(typeof(T).Name + ".show(" + tag + "): " + (TestAdAvailable ? "shown" : "no fill"));
 			if (listener == null)
 			{
 				return;
 			}
-			if (!available)
+			if (!TestAdAvailable)
 			{
 				listener("failed", tag);
 				return;
 			}
+			string[] states = typeof(T) == typeof(HZVideoAd) ? new string[] { "show", "audio_starting", "audio_finished", "hide" } : new string[] { "show", "hide" };
 			foreach (string state in states)
 			{
 				listener(state, tag);
 			}
 		}
-	}
-
-	public static class HZVideoAd
-	{
-		// Tests: when true a video is shown.
-		public static bool TestAdAvailable;
-		private static AdDisplayListener listener;
-
-		public static void fetch(string tag = "default")
-		{
-			Debug.Log("HZVideoAd.fetch(" + tag + ")");
-		}
-
-		public static void show(string tag = "default")
-		{
-			HeyzapAds.Show("HZVideoAd", TestAdAvailable, new string[] { "show", "audio_starting", "audio_finished", "hide" }, listener, tag);
-		}
 
 		public static void setDisplayListener(AdDisplayListener newListener)
 		{
@@ -56,25 +53,11 @@ namespace Heyzap
 		}
 	}
 
-	public static class HZInterstitialAd
+	public class HZVideoAd : HZAd<HZVideoAd>
 	{
-		// Tests: when true an interstitial is shown.
-		public static bool TestAdAvailable;
-		private static AdDisplayListener listener;
+	}
 
-		public static void fetch(string tag = "default")
-		{
-			Debug.Log("HZInterstitialAd.fetch(" + tag + ")");
-		}
-
-		public static void show(string tag = "default")
-		{
-			HeyzapAds.Show("HZInterstitialAd", TestAdAvailable, new string[] { "show", "hide" }, listener, tag);
-		}
-
-		public static void setDisplayListener(AdDisplayListener newListener)
-		{
-			listener = newListener;
-		}
+	public class HZInterstitialAd : HZAd<HZInterstitialAd>
+	{
 	}
 }

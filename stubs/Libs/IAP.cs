@@ -6,10 +6,7 @@ using UnityEngine;
 public class IAPProduct
 {
 	public string productId;
-	public string title;
 	public string price;
-	public string description;
-	public string currencySymbol;
 }
 
 // A purchase the store reports as owned.

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIButton : SpriteRoot
 {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, DISABLED }
 
 	public string text = "";
 	public MonoBehaviour scriptWithMethodToInvoke;

@@ -31,10 +31,10 @@ public class iTween : MonoBehaviour
 	{
 		iTween tween = target.AddComponent<iTween>();
 		tween.args = args;
-		tween.source = args.Contains("audiosource") ? (AudioSource)args["audiosource"] : target.GetComponent<AudioSource>();
+		tween.source = (AudioSource)args["audiosource"];
 		tween.fromVolume = tween.source.volume;
-		tween.toVolume = args.Contains("volume") ? System.Convert.ToSingle(args["volume"]) : tween.fromVolume;
-		tween.time = args.Contains("time") ? System.Convert.ToSingle(args["time"]) : 1f;
+		tween.toVolume = System.Convert.ToSingle(args["volume"]);
+		tween.time = System.Convert.ToSingle(args["time"]);
 	}
 
 	public static void MoveTo(GameObject target, Vector3 position, float time)
@@ -66,16 +66,7 @@ public class iTween : MonoBehaviour
 		Destroy(this);
 		if (this.args.Contains("oncomplete"))
 		{
-			GameObject receiver = this.args.Contains("oncompletetarget") ? (GameObject)this.args["oncompletetarget"] : this.gameObject;
-			string method = (string)this.args["oncomplete"];
-			if (this.args.Contains("oncompleteparams"))
-			{
-				receiver.SendMessage(method, this.args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-			}
-			else
-			{
-				receiver.SendMessage(method, SendMessageOptions.DontRequireReceiver);
-			}
+			this.gameObject.SendMessage((string)this.args["oncomplete"], this.args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }
