@@ -187,23 +187,6 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void RestoreShowsTheMessageAndRemovesTheButtonOnce()
-	{
-		IAP.androidPurchasedItems.Add(new GooglePurchase { productId = "lh_none" });
-		Menu();
-		Run("tap Menu/Options/BtnRestore");
-		Assert.True(Logged("PopUp: " + Strings.IAP_WAITING));
-		Assert.Equal(-2000f, PopUpManager.instance.waitingFrame.transform.position.z);
-		Assert.Equal(-190f, PopUpManager.instance.messageFrame.transform.position.z);
-		Assert.Equal(1, Profile.instance.RestoreInt(SaveKey.IAP_RESTORED));
-		Assert.Equal(1, Count("PopUp: " + Strings.IAP_RESTORED));
-		Assert.Null(GameObject.Find("BtnRestore"));
-		Run("send OptionsAnchor RestorePurchases");
-		Assert.Equal(1, Count("PopUp: " + Strings.IAP_RESTORED));
-		NoErrors();
-	}
-
-	[Fact]
 	public void QuitAsksThenEndsTheProgram()
 	{
 		Menu();

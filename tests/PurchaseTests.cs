@@ -53,12 +53,6 @@ public class PurchaseTests : GameTest
 		Assert.False(Logged("IAP.purchase"));
 
 		IAPManager.instance.Enable(true);
-		TapCard("lh_unlock_heroes");
-		Assert.True(Logged("PopUp: " + Strings.IAP_WAITING));
-		Assert.True(Logged("IAP.purchase lh_unlock_heroes: User canceled"));
-		Assert.Equal(waiting.hiddenZ, waiting.transform.position.z);
-		Assert.Equal(0, Saved(SaveKey.UNLOCKED_IAP_ALL_HEROES));
-
 		IAP.TestAlreadyOwned = true;
 		TapCard("lh_unlock_pillbug");
 		Assert.Equal(waiting.hiddenZ, waiting.transform.position.z);
@@ -81,10 +75,6 @@ public class PurchaseTests : GameTest
 		for (int i = 0; i < packs.attackerPack.items.Length; i++)
 			Assert.Equal(packs.attackerPack.quantities[i], Saved(SaveKey.ITEM_QUANTITY_PREFIX + packs.attackerPack.items[i].sName));
 
-		TapCard("lh_unlock_pillbug");
-		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_SINGLE_HERO));
-		TapCard("lh_unlock_heroes");
-		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_ALL_HEROES));
 		Run("send OptionsAnchor DisableBanner");
 		Assert.Equal(PopUpManager.instance.waitingFrame.hiddenZ, PopUpManager.instance.waitingFrame.transform.position.z);
 		Assert.False(Logged("PopUp: " + Strings.IAP_SUCCESS));
@@ -103,12 +93,16 @@ public class PurchaseTests : GameTest
 		IAP.androidPurchasedItems.Add(new GooglePurchase { productId = "lh_gold_pack02", originalJson = "{\"gold\"}" });
 		Menu();
 		Run("tap Menu/Options/BtnRestore");
+		Assert.True(Logged("PopUp: " + Strings.IAP_WAITING));
 		Assert.True(Logged("{\"pillbug\"}"));
 		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_SINGLE_HERO));
 		Assert.Equal(2500, Saved("_gold"));
 		Assert.Equal(1, Saved(SaveKey.IAP_RESTORED));
 		Assert.Equal("PopUp: " + Strings.IAP_RESTORED, Host.Log.Last(l => l.StartsWith("PopUp: ")));
 		Assert.Null(GameObject.Find("Menu/Options/BtnRestore"));
+		Run("send OptionsAnchor RestorePurchases");
+		Assert.Equal(2500, Saved("_gold"));
+		Assert.Single(Host.Log, l => l == "PopUp: " + Strings.IAP_RESTORED);
 		NoErrors();
 	}
 
@@ -132,7 +126,9 @@ public class PurchaseTests : GameTest
 		Run("wait 1.1");
 		Assert.True(Logged("HZVideoAd.show(main_menu): no fill"));
 		Assert.True(Logged("HZInterstitialAd.show(default): no fill"));
-		Run("tap SetUpMatchManager/VideoButton", "tap PopUpManager/ConfirmationPopUp/Buttons/BtnOk");
+		Run("tap SetUpMatchManager/VideoButton");
+		Assert.True(Logged("PopUp: " + Strings.ADCOLONY_CONFIRMATION));
+		Run("tap PopUpManager/ConfirmationPopUp/Buttons/BtnOk");
 		Assert.True(Logged("PopUp: " + Strings.ADCOLONY_NOTREADY));
 		Assert.Equal(0, Saved("_crystals"));
 

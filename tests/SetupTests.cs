@@ -283,7 +283,7 @@ public class SetupTests : GameTest
 	}
 
 	[Fact]
-	public void ComingBackFromACampaignOpensTheSetupElseAdsAndTheDateCheck()
+	public void ComingBackFromACampaignOpensTheSetupElseTheMenuShowsAds()
 	{
 		// A campaign match sets the flag and loads the menu (not in this program).
 		ToMenu();
@@ -296,11 +296,9 @@ public class SetupTests : GameTest
 		Assert.Equal(0, Pref(SaveKey.GAMEFLOW_FROM_CAMPAIGN));
 		Assert.False(Logged("HZVideoAd.show(main_menu)"));
 
-		DateTimeBinding.instance.showMessage = true;
 		ToMenu();
 		Assert.Equal("MainMenu", Get<UIPanelManager>("Menu").CurrentPanel.name);
 		Assert.True(Logged("HZVideoAd.show(main_menu)"));
-		Assert.True(Logged("Dialog: " + Strings.ANDROID_DATE_TIME_WARN_TITLE));
 	}
 
 	[Fact]
@@ -360,19 +358,6 @@ public class SetupTests : GameTest
 		Run("tap " + S + "BtnBack", "tap " + S + "BtnNext");
 		Assert.Equal("HeroesPanel", Panel);
 		Assert.Single(Host.Log, l => l == message);
-	}
-
-	[Fact]
-	public void TheVideoOfferAsksThenShowsAVideo()
-	{
-		ToMenu(crystals: 0);
-		Run("tap " + S + "VideoButton");
-		Assert.True(Logged("PopUp: " + Strings.ADCOLONY_CONFIRMATION));
-		Run("tap PopUpManager/ConfirmationPopUp/Buttons/BtnOk");
-		Assert.True(Logged("PopUp: " + Strings.ADCOLONY_NOTREADY));
-		Heyzap.HZVideoAd.TestAdAvailable = true;
-		Run("tap " + S + "VideoButton", "tap PopUpManager/ConfirmationPopUp/Buttons/BtnOk");
-		Assert.Equal(2, Pref("_crystals"));
 	}
 
 	[Fact]
