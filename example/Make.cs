@@ -34,19 +34,17 @@ public static class Make
 	}
 
 	/// <summary>
-	/// A blank sprite: an object with a renderer and its material.
+	/// A blank sprite: an object with a renderer.
 	/// </summary>
 	public static Renderer Sprite(string name, GameObject parent, float z = 0f)
 	{
-		Renderer r = Object(name, parent, z).AddComponent<Renderer>();
-		r.sharedMaterial = new Material();
-		return r;
+		return Object(name, parent, z).AddComponent<Renderer>();
 	}
 
 	public static SimpleSprite Simple(string name, GameObject parent, float width = 64f, float height = 64f)
 	{
 		SimpleSprite sprite = Object(name, parent).AddComponent<SimpleSprite>();
-		sprite.gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
+		sprite.gameObject.AddComponent<Renderer>();
 		sprite.pixelDimensions = new Vector2(width, height);
 		sprite.width = width;
 		sprite.height = height;
@@ -61,7 +59,7 @@ public static class Make
 	public static T Button<T>(string name, GameObject parent, MonoBehaviour script, string method) where T : UIButton
 	{
 		T button = Object(name, parent).AddComponent<T>();
-		button.gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
+		button.gameObject.AddComponent<Renderer>();
 		button.scriptWithMethodToInvoke = script;
 		button.methodToInvoke = method;
 		button.width = 100f;

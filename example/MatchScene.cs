@@ -9,9 +9,10 @@ public static class MatchScene
 {
 	// Minions a side in the pool: SpawnMinion's scan needs more than its ten.
 	public const int POOL = 12;
-	// The items the match can hold: the menu's item cards, with the ids that match setup saves.
+	// The items the match can hold, which the menu's item cards show too; an item's id (as match
+	// setup saves it) is its place here plus one.
 	public static readonly string[] items = { "Power Ring", "Iron Shield", "Health Potion", "Bomb" };
-	static readonly bool[] passive = { true, true, false, false };
+	public static readonly bool[] passive = { true, true, false, false };
 	static readonly int[] prices = { 300, 250, 100, 150 };
 
 	public static void Build()

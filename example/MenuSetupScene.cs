@@ -17,13 +17,7 @@ public static partial class MenuScene
 
 		// The item cards come first: they register their items on Start, before SetUpMatch sorts them.
 		UIScrollList itemList = Make.Add<UIScrollList>("ItemScrollList", null);
-		Skill[] items =
-		{
-			Item(itemList, 1, "Power Ring", true),
-			Item(itemList, 2, "Iron Shield", true),
-			Item(itemList, 3, "Health Potion", false),
-			Item(itemList, 4, "Bomb", false)
-		};
+		Skill[] items = Make.Array(MatchScene.items.Length, i => Item(itemList, i + 1, MatchScene.items[i], MatchScene.passive[i]));
 		ItemPackReceiver packs = itemList.gameObject.AddComponent<ItemPackReceiver>();
 		packs.attackerPack = Pack(new[] { items[3] }, 3);
 		packs.healerPack = Pack(new[] { items[2] }, 3);

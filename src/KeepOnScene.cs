@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps its object through scene loads; only the first one is kept.
+/// Keeps its object through scene loads.
 /// </summary>
 public class KeepOnScene : MonoBehaviour
 {
@@ -9,14 +9,7 @@ public class KeepOnScene : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 }

@@ -18,15 +18,8 @@ public class LoadingManager : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	/// <summary>

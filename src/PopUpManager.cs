@@ -20,21 +20,8 @@ public class PopUpManager : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
-	}
-
-	void OnDestroy()
-	{
-		if (instance == this)
-			instance = null;
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	// The message takes the place of a waiting pop-up (a restore that finds nothing ends with it).

@@ -17,15 +17,8 @@ public class SceneTransitionEffect : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance == null)
-		{
-			instance = this;
-			DontDestroyOnLoad(gameObject);
-		}
-		else if (instance != this)
-		{
-			Destroy(gameObject);
-		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void FadeToBlack(GameObject target, string method)

@@ -6,30 +6,31 @@ namespace UnityEngine
 		private Material instance;
 
 		public bool enabled { get; set; } = true;
-		public Material sharedMaterial { get; set; }
 
-		// An instance per renderer, made from the shared material on first access.
+		// A material per renderer, blank until set.
 		public Material material
 		{
 			get
 			{
 				if (this.instance == null)
 				{
-					this.instance = this.sharedMaterial == null ? new Material() : new Material(this.sharedMaterial);
-					this.sharedMaterial = this.instance;
+					this.instance = new Material();
 				}
 				return this.instance;
 			}
 			set
 			{
 				this.instance = value;
-				this.sharedMaterial = value;
 			}
 		}
 
-		internal void ForgetInstance()
+		// A copy made by Instantiate gets a copy of the original's material.
+		internal void CopyMaterial()
 		{
-			this.instance = null;
+			if (this.instance != null)
+			{
+				this.instance = new Material(this.instance);
+			}
 		}
 	}
 

@@ -649,7 +649,7 @@ namespace UnityEngine
 				cc.started = false;
 				if (cc is Renderer)
 				{
-					((Renderer)cc).ForgetInstance();
+					((Renderer)cc).CopyMaterial();
 				}
 				dst.components.Add(cc);
 				map[c] = cc;
