@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class MatchScene
 {
-	// Minions a side in the pool: SpawnMinion's scan needs more than its ten.
+	// Minions a side in the pool: two more than a wave of ten takes.
 	public const int POOL = 12;
 	// The items the match can hold, which the menu's item cards show too; an item's id (as match
 	// setup saves it) is its place here plus one.

@@ -34,7 +34,8 @@ public class AudioManager : MonoBehaviour
 
     void OnDestroy()
     {
-        instance = null;
+        if (instance == this)
+            instance = null;
     }
     //ON AWAKE SET UP REFERENCE SCRIPT, SET MUSIC
     public void Awake()
@@ -245,7 +246,7 @@ public class AudioManager : MonoBehaviour
             iTween.AudioTo(gameObject, iTween.Hash("audiosource", source,
                                                "volume", 0.00f,
                                                "time", 0.3f, "oncomplete", "StopFade", "oncompleteparams", info,
-                                               "easytype", iTween.EaseType.linear));
+                                               "easetype", iTween.EaseType.linear));
 
     }
 
@@ -268,7 +269,7 @@ public class AudioManager : MonoBehaviour
             iTween.AudioTo(gameObject, iTween.Hash("audiosource", source,
                                                "volume", 0.00f,
                                                "time", fadeTime, "oncomplete", "StopFade", "oncompleteparams", info,
-                                               "easytype", iTween.EaseType.linear));
+                                               "easetype", iTween.EaseType.linear));
 
     }
     void StopFade(FadeStruct info)

@@ -67,7 +67,10 @@ public class InterfaceTutorial : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		InterfaceTutorial.instance = null;
+		if (InterfaceTutorial.instance == this)
+		{
+			InterfaceTutorial.instance = null;
+		}
 	}
 
 	private void Start()

@@ -235,8 +235,7 @@ public class SetUpMatch : MonoBehaviour {
 		allItems = new List<Skill>();
 		allItems.Clear();
 
-		// Analytics is optional at this point. Next() and SkinBtnBuy still use the field, so
-		// starting a match without an Analytics object throws there.
+		// Analytics is optional. Next() and SkinBtnBuy use the field only when the object exists.
 		if (GameObject.Find("Analytics") != null) {
 			analytics = GameObject.Find("Analytics").GetComponent<Analytics>();
 		}
@@ -895,28 +894,31 @@ public class SetUpMatch : MonoBehaviour {
 			}
 
 			// Each AddData and SendData pair sends one event per value. ClearData runs only once,
-			// so whether earlier keys stay in later sends depends on Analytics.
-			analytics.ClearData();
-			analytics.AddData("Character Chosen", selectedHeroes[0].sName);
-			analytics.SendData(SaveKey.FLURRY_START_MATCH);
+			// so whether earlier keys stay in later sends depends on Analytics. Without an
+			// Analytics object no event is sent.
+			if (GameObject.Find("Analytics") != null) {
+				analytics.ClearData();
+				analytics.AddData("Character Chosen", selectedHeroes[0].sName);
+				analytics.SendData(SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Character Chosen", selectedHeroes[1].sName);
-			analytics.SendData (SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Character Chosen", selectedHeroes[1].sName);
+				analytics.SendData (SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Character Chosen", selectedHeroes[2].sName);
-			analytics.SendData(SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Character Chosen", selectedHeroes[2].sName);
+				analytics.SendData(SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Map Chosen", MapInfoLoader.stageName);
-			analytics.SendData (SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Map Chosen", MapInfoLoader.stageName);
+				analytics.SendData (SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Skin Chosen", selectedHeroes[0].sName + " " + Profile.instance.RestoreInt(selectedHeroes[0].sName + SaveKey.SKIN_ID));
-			analytics.SendData(SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Skin Chosen", selectedHeroes[0].sName + " " + Profile.instance.RestoreInt(selectedHeroes[0].sName + SaveKey.SKIN_ID));
+				analytics.SendData(SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Skin Chosen", selectedHeroes[1].sName + " " + Profile.instance.RestoreInt(selectedHeroes[1].sName + SaveKey.SKIN_ID));
-			analytics.SendData (SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Skin Chosen", selectedHeroes[1].sName + " " + Profile.instance.RestoreInt(selectedHeroes[1].sName + SaveKey.SKIN_ID));
+				analytics.SendData (SaveKey.FLURRY_START_MATCH);
 			
-			analytics.AddData("Skin Chosen", selectedHeroes[2].sName + " " + Profile.instance.RestoreInt(selectedHeroes[2].sName + SaveKey.SKIN_ID));
-			analytics.SendData(SaveKey.FLURRY_START_MATCH);
+				analytics.AddData("Skin Chosen", selectedHeroes[2].sName + " " + Profile.instance.RestoreInt(selectedHeroes[2].sName + SaveKey.SKIN_ID));
+				analytics.SendData(SaveKey.FLURRY_START_MATCH);
+			}
 			
 			// MapInfoLoader.stageName is read after LoadMap above, so it names the map that was
 			// just loaded.
@@ -925,9 +927,7 @@ public class SetUpMatch : MonoBehaviour {
 			PlayEvents.IncrementHeroUseEvent(selectedHeroes[0].sName);
 			PlayEvents.IncrementHeroUseEvent(selectedHeroes[1].sName);
 			PlayEvents.IncrementHeroUseEvent(selectedHeroes[2].sName);
-			// selectedMap is used here even in quick match, where quickMatchMap is the one that
-			// was loaded.
-			PlayEvents.IncrementLevelPlayEvent(selectedMap.listIndex);
+			PlayEvents.IncrementLevelPlayEvent(isQuickMatch ? quickMatchMap.listIndex : selectedMap.listIndex);
 			BackButtonManager.instance.ResetButtonFunction();
 
 			this.LoadLevel();

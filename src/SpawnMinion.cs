@@ -49,9 +49,9 @@ public class SpawnMinion : MonoBehaviour {
 	void Awake(){
 		blueSideLayer = LayerMask.NameToLayer("BlueSide");
 		redSideLayer = LayerMask.NameToLayer("RedSide");
-		// maxMinions / 2 is integer division, so odd values round down before CeilToInt sees them:
-		// 10 gives 5 slots per lane and side.
-		int length = Mathf.CeilToInt(maxMinions / 2);
+		// Odd values round up, for lane two, which takes the larger half: 9 gives 5 slots per lane
+		// and side.
+		int length = Mathf.CeilToInt(maxMinions / 2f);
 		
 		laneA_Red  = new Transform[length];
 		laneA_Blue = new Transform[length];
@@ -203,7 +203,7 @@ public class SpawnMinion : MonoBehaviour {
 		contMinions++;
 		// A full scan without both sides filling clears the counters and waits for the timer
 		// again, with no wave.
-		if(contMinions >= totalMinions.Length){
+		if(contMinions >= totalMinions.Length && (redMinionsReady < maxMinions || blueMinionsReady < maxMinions)){
 			canTimerSpawn = false;
 			contMinions = 0;
 			timerToSpawn = 0;

@@ -13,11 +13,6 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
-	static GameTest()
-	{
-		Scenes.Register();
-	}
-
 	protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 
 	protected GameTest()
@@ -35,6 +30,7 @@ public abstract class GameTest : IDisposable
 		Prime31.PlayGameServices.signOut();
 		Constants.LANGUAGE = Constants.LANGUAGES.ENGLISH;
 		StringsEN.LoadLanguage();
+		Scenes.Register();
 		Host.Reset();
 	}
 

@@ -164,10 +164,26 @@ public class MatchTests : GameTest
 		Run("wait 17");
 		Assert.Equal(5, stats.redMinionsInLaneA.Count);
 
+		// Eight a side back in the pool: the last minion scanned fills the wave.
+		for (int i = 0; i < 8; i++)
+			foreach (string side in new[] { "Red", "Blue" })
+				Get<AttributesController>("Minions/" + side + "Minion0" + i).readyToSpawn = true;
+		Run("wait 17");
+		Assert.Equal(10, stats.blueMinionsInLaneB.Count);
+
 		foreach (GameObject pooled in GameObject.FindGameObjectsWithTag("Minion"))
 			pooled.GetComponent<AttributesController>().readyToSpawn = true;
 		Run("send SpawnMinion EnableSpawn false", "wait 17");
-		Assert.Equal(5, stats.redMinionsInLaneA.Count);
+		Assert.Equal(10, stats.redMinionsInLaneA.Count);
+		NoErrors();
+
+		// Nine a side: lane one takes four and lane two five.
+		Host.RegisterScene(Constants.LEVEL_INITIAL_SCENE, () => { MatchScene.Build(); GameObject.Find("SpawnMinion").GetComponent<SpawnMinion>().maxMinions = 9; });
+		Application.LoadLevel(Constants.LEVEL_INITIAL_SCENE);
+		Run("wait 17.5");
+		stats = Get<AIStats>("AIStats");
+		Assert.Equal(4, stats.redMinionsInLaneA.Count);
+		Assert.Equal(5, stats.redMinionsInLaneB.Count);
 		NoErrors();
 	}
 
@@ -281,6 +297,8 @@ public class MatchTests : GameTest
 	[Fact]
 	public void MatchAudioPlaysTunesKeepsDistanceAndFadesOut()
 	{
+		// A second AudioManager in the scene destroys itself.
+		Host.RegisterScene(Constants.LEVEL_INITIAL_SCENE, () => { MatchScene.Build(); Make.Audio("ingame_music", "environment"); });
 		Match();
 		AudioSource music = AudioManager.instance.musicSource;
 		Run("send AudioManager PlayVictory true");

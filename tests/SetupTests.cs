@@ -66,7 +66,8 @@ public class SetupTests : GameTest
 		ToMenu(tutorial: SaveKey.TUTORIAL_MENU_MAP);
 		Profile.instance.Save(SaveKey.TUTORIAL_MENU_CHARACTER, 0, true);
 		InterfaceTutorial tutorial = Get<InterfaceTutorial>("InterfaceTutorial");
-		Run("tap Menu/MainMenu/BtnCampaign", "wait 0.1");
+		new GameObject("SecondTutorial").AddComponent<InterfaceTutorial>();
+		Run("wait 0.1", "tap Menu/MainMenu/BtnCampaign", "wait 0.1");
 		Assert.Equal("SetUpMatchManager", Get<UIPanelManager>("Menu").CurrentPanel.name);
 		Assert.Equal("MapsPanel", Panel);
 		Assert.Equal(Strings.TUTO_INTERFACE_MAP1, tutorial.tutorialPopUp.text.Text);
@@ -258,6 +259,8 @@ public class SetupTests : GameTest
 	[Fact]
 	public void QuickMatchSkipsTheMapsAndTheTutorialButtonLoadsTheTutorial()
 	{
+		// A menu without an Analytics object.
+		Host.RegisterScene(Constants.LEVEL_MENU, () => { MenuScene.Build(); Decor.Menu(); GameObject.Find("Analytics").SetActive(false); });
 		Profile.instance.Save("Ranger_trial", 3, true);
 		ToMenu();
 		Run("tap Menu/MainMenu/BtnQuickMatch");
