@@ -50,11 +50,6 @@ public class InterfaceTutorial : MonoBehaviour
 
 	public bool showingTutorial;
 
-	public InterfaceTutorial()
-	{
-		this.maskSize = default(Vector2);
-	}
-
 	public void PlayClickSound()
 	{
 		AudioManager.instance.Play(this.audioClick);
@@ -161,18 +156,17 @@ public class InterfaceTutorial : MonoBehaviour
 	{
 		// Doubles the pop-up width factor on screens under 360 pixels tall, e.g. a width of 640
 		// gives 0.85 * 2 * 640 = 1088.
-		int num = 1 + ((Screen.height >= 360) ? 0 : 1);
-		float num2 = 0.5f;
-		int height = Screen.height;
-		if (height > 1080)
+		int widthFactor = 1 + ((Screen.height >= 360) ? 0 : 1);
+		float buttonScale = 0.5f;
+		if (Screen.height > 1080)
 		{
-			num2 = 7.5f;
+			buttonScale = 7.5f;
 		}
-		else if (height > 800)
+		else if (Screen.height > 800)
 		{
-			num2 = 2.5f;
+			buttonScale = 2.5f;
 		}
-		this.tutorialPopUp.CreatePopUpButtons(string.Empty, text, 0.85f * (num * Screen.width), num2);
+		this.tutorialPopUp.CreatePopUpButtons(string.Empty, text, 0.85f * (widthFactor * Screen.width), buttonScale);
 	}
 
 	public void FixedUpdate()
@@ -183,7 +177,7 @@ public class InterfaceTutorial : MonoBehaviour
 			// items at 3, so their first click lands on default and closes the tutorial.
 			switch (this.currPass)
 			{
-			case 1:
+			case TUTORIAL_MAP_PASS:
 				this.HideHighlights();
 				this.PopUp(Strings.TUTO_INTERFACE_MAP2);
 				this.HighlightInterfaceObject(this.map1.secondaryObjectives);
