@@ -6,8 +6,4 @@ using Stats;
 /// </summary>
 public class LanguagesFontRU : LanguageFonts
 {
-	public LanguagesFontRU()
-	{
-	}
-
 }

@@ -341,7 +341,7 @@ public class Options : MonoBehaviour
 
         void AddToList()
         {
-                aboutList.AddItem(((Transform)aboutText.transform.parent).GetComponent<UIListItemContainer>());
+                aboutList.AddItem(aboutText.transform.parent.GetComponent<UIListItemContainer>());
         }
 
         /// <summary>

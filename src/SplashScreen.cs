@@ -272,7 +272,6 @@ public class SplashScreen : MonoBehaviour {
 		
 		MapInfoLoader.enemyHeroes = new List<HeroConfig>();
 		
-		int[] attribs = {0,1,0,0};
 		MapInfoLoader.enemyHeroes.Add(new HeroConfig("02Paladin",1, 1, new HeroConfig.HERO_ATTRIBUTES(0f, 0f, 0f, 0f, 0f, 0f), null ));
 		
 		MapInfoLoader.killsHeroQuantityObjective = 4;
