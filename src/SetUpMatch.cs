@@ -1283,7 +1283,7 @@ public class SetUpMatch : MonoBehaviour {
 			
 			panelManager.DismissImmediate();
 			panelManager.BringInImmediate("MapsPanel");
-			CheckMapsScrollArrow();
+			CheckUnlockedLevels();
 			
 			Vector3 positionStorePanel = heroesScroller.transform.position;
 			positionStorePanel.z = 100;
@@ -1307,7 +1307,7 @@ public class SetUpMatch : MonoBehaviour {
 			
 			panelManager.DismissImmediate();
 			panelManager.BringInImmediate("HeroesPanel");
-			CheckHeroesScrollArrow();
+			ShowFinishedTrials();
 			
 		}
 		
@@ -1470,7 +1470,7 @@ public class SetUpMatch : MonoBehaviour {
 		selectedItemSprite.gameObject.SetActive(false);
 		playNowTex.Text = Strings.MENU_NEXT_AUTO;
 
-		CheckMapsScrollArrow();
+		CheckUnlockedLevels();
 	}
 
 	private void ChangeToPanelHeroes() {
@@ -1483,7 +1483,7 @@ public class SetUpMatch : MonoBehaviour {
 		selectedHeroSprite.gameObject.SetActive(true);
 		selectedItemSprite.gameObject.SetActive(false);
 		playNowTex.Text = Strings.MENU_NEXT_AUTO;
-		CheckHeroesScrollArrow();
+		ShowFinishedTrials();
 	}
 
 	private void ChangeToPanelItems() {
@@ -1544,7 +1544,7 @@ public class SetUpMatch : MonoBehaviour {
 	private void ShowNotification() {
 	}
 
-	private void CheckMapsScrollArrow() {
+	private void CheckUnlockedLevels() {
 
 		int totalLevelsUnlocked = 0;
 		
@@ -1562,7 +1562,7 @@ public class SetUpMatch : MonoBehaviour {
 		}
 	}
 
-	private void CheckHeroesScrollArrow() {
+	private void ShowFinishedTrials() {
 		
 		
 		
